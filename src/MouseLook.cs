@@ -1,0 +1,52 @@
+using UnityEngine;
+//This script creates a first-person camera where you can look around by moving your mouse.
+
+[AddComponentMenu("Camera-Control/Mouse Look")]
+public class MouseLook : MonoBehaviour {
+	
+	public enum RotationAxes { MouseXAndY = 0, MouseX = 1, MouseY = 2 }
+	public RotationAxes axes = RotationAxes.MouseXAndY;
+	
+	
+	public float sensitivityX = 15F;
+	public float sensitivityY = 15F;
+	
+	public float minimumX = -360F;
+	public float maximumX = 360F;
+	
+	public float minimumY = -60F;
+	public float maximumY = 60F;
+	
+	/// <summary>
+	/// Pitch is accumulated here instead of being read back from localEulerAngles, which wraps to
+	/// 0..360 and would break the clamp.
+	/// </summary>
+	float rotationY=0;
+	
+	void Update (){
+		if (axes == RotationAxes.MouseXAndY){
+			// Yaw is read back from the transform and offset each frame, so it is not clamped.
+			float rotationX = transform.localEulerAngles.y + Input.GetAxis("Mouse X") * sensitivityX;
+			
+			rotationY += Input.GetAxis("Mouse Y") * sensitivityY;
+			rotationY = Mathf.Clamp (rotationY, minimumY, maximumY);
+			
+			// Pitch is negated because a positive X rotation tilts the view down.
+			transform.localEulerAngles = new Vector3(-rotationY, rotationX, 0);
+		}
+		else if (axes == RotationAxes.MouseX){
+			transform.Rotate(0, Input.GetAxis("Mouse X") * sensitivityX, 0);
+		}else{
+			rotationY += Input.GetAxis("Mouse Y") * sensitivityY;
+			rotationY = Mathf.Clamp (rotationY, minimumY, maximumY);
+			
+			transform.localEulerAngles = new Vector3(-rotationY, transform.localEulerAngles.y, 0);
+		}
+	}
+	
+	void Start (){
+		// Make the rigid body not change rotation
+		if (rigidbody)
+			rigidbody.freezeRotation = true;
+	}
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class TankInitState : BaseMenuState {
+	/// <summary>
+	/// The button rect is offset by this object's position, so moving the object moves the screen.
+	/// </summary>
+	public override void onGUI ()
+	{
+		if(m_on){
+			GUI.skin = guiSkin0;
+			float px = transform.position.x;
+			float py = transform.position.y;
+			
+			if(GUI.Button(GUIHelper.screenRect(px+0.35f, py+0.85f, 0.30f, 0.1f), "Start")){			
+				TankGameManager.startGame();		
+			}
+		}
+	}
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class WarpPlayState : BaseMenuState {
+	private WarpGameScript m_warpGameScript;
+	public Rect distanceRect = new Rect(0.05f, 0.05f,0.25f, 0.1f);
+	/// <summary>
+	/// Looks up the game script once; onGUI needs it present before this screen shows.
+	/// </summary>
+	public void Start(){
+		m_warpGameScript = (WarpGameScript)FindObjectOfType (typeof(WarpGameScript));
+	}
+	public override void onGUI ()
+	{
+		if(m_on){		
+			GUI.skin = guiSkin0;
+			// getDistance also refreshes the distance score each GUI pass.
+			int d = (int)m_warpGameScript.getDistance();
+			Rect r = this.distanceRect;
+			r.x+=transform.position.x;
+			r.y+=transform.position.y;
+			GUI.Button(GUIHelper.screenRect(r), "Distance: "+d);
+		}
+	}
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class optime : MonoBehaviour
+{
+    void Start()
+    {
+    }
+
+    void Update()
+    {
+        
+    }
+}

@@ -7,6 +7,7 @@ public class DayNightManager
 
     public static void timeChange(bool night)
     {
+        Constants.setNight(night);
         // Without subscribers the event is null, and invoking it would throw.
         if (onTimeChange != null)
         {

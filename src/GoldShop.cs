@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class GoldShop : BaseMenuState
 {	
-	public GoldItem[] items;
+	public ShopItem[] items;
 	public bool saveGoldAfterReset;
 	public string resetSTR = "Reset";
 	public Rect startRect = new Rect (0.50f, 0.20f, 0.45f, 0.50f);

@@ -15,6 +15,7 @@ public class Loading : MonoBehaviour
 		StartCoroutine(TimeSet());//计时
 		instance = this;
 		yield return new WaitForSeconds (7f);
+		Application.LoadLevel (sceneName);
 	} 
 	
 	void Update () 

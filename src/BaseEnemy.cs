@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class BaseEnemy : MonoBehaviour
+{
+	public virtual void killSelf()
+	{
+		Destroy(gameObject);
+	}
+}

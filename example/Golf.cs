@@ -49,6 +49,7 @@ public static partial class Builds
 		GameObject donghua = obj("Donghua");
 		add<Renderer>(donghua);
 		GameObject ad = withGUITexture(obj("GuangGaoAd"));
+		ad.GetComponent<GUITexture>().color = Color.white;
 		add<GangGaoLoading>(ad);
 		add<GuangGaoTEST>(obj("GuangGaoTEST"), g => { g.objDonghua = donghua; g.objGuangGao = ad; });
 	}

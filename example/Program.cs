@@ -195,6 +195,8 @@ public static class Program
 		Console.WriteLine("  scene: " + Application.loadedLevel + " " + Engine.Build[Application.loadedLevel].name
 			+ "  time: " + Time.time.ToString("0.00") + (Time.timeScale != 1 ? " (timeScale " + Time.timeScale + ")" : ""));
 		foreach (Drawn d in Engine.Drawn) Console.WriteLine("  gui: " + d);
+		foreach (GUITexture g in (GUITexture[])UnityEngine.Object.FindObjectsOfType(typeof(GUITexture)))
+			Console.WriteLine("  guitexture: " + g.name + " texture=" + (g.texture ? g.texture.name : "none") + " color=" + g.color + " inset=" + g.pixelInset);
 		foreach (UIWidget w in (UIWidget[])UnityEngine.Object.FindObjectsOfType(typeof(UIWidget)))
 			Console.WriteLine("  ngui: " + widget(w));
 	}

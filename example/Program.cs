@@ -208,6 +208,8 @@ public static class Program
 		if (w is UISprite sp) s += " sprite=" + sp.spriteName;
 		if (w is UITexture t) s += " texture=" + (t.mainTexture ? t.mainTexture.name : "none");
 		if (w.color.r != 1 || w.color.g != 1 || w.color.b != 1 || w.color.a != 1) s += " color=" + w.color;
+		Vector3 p = w.transform.localPosition;
+		if (p.x != 0 || p.y != 0 || p.z != 0) s += " at=" + p;
 		Vector3 scale = w.transform.localScale;
 		if (scale.x != 1 || scale.y != 1 || scale.z != 1) s += " scale=" + scale;
 		return s;

@@ -118,6 +118,8 @@ public static class Program
 			if (button != null) Engine.Click(button.rect.x + button.rect.width / 2, button.rect.y + button.rect.height / 2);
 			else find(rest).SendMessage("OnClick");
 		}
+		// A second frame, so that the screen printed shows what the click did.
+		Engine.Frame();
 		Engine.Frame();
 	}
 

@@ -94,10 +94,12 @@ public static partial class Builds
 		GameObject text = level<Runner, WarpInitState, WarpPlayState, WarpPauseState, WarpResultsState>(game);
 		add<WarpGameScript>(game, w =>
 		{
+			w.axis = WarpGameScript.Axis.AXIS_Z;
 			w.playGO = GameObject.Find("Play");
 			w.pauseGO = GameObject.Find("Pause");
 			w.resultsGO = GameObject.Find("Results");
 			w.floatingTextGO = text;
+			w.onStartAC = new AudioClip { name = "start" };
 			w.onGemCollectAC = new AudioClip { name = "gem" };
 			w.onVictoryAC = new AudioClip { name = "victory" };
 		});
@@ -145,18 +147,22 @@ public static partial class Builds
 		GameObject text = level<TankRunner, TankInitState, TankPlayState, TankPauseState, TankResultsState>(game);
 		add<TankGameScript>(game, t =>
 		{
+			t.axis = TankGameScript.Axis.AXIS_Z;
 			t.playGO = GameObject.Find("Play");
 			t.pauseGO = GameObject.Find("Pause");
 			t.resultsGO = GameObject.Find("Results");
 			t.floatingTextGO = text;
+			t.onStartAC = new AudioClip { name = "start" };
 			t.onHitObjectAC = new AudioClip { name = "hit" };
 			t.onObjectDieAC = new AudioClip { name = "death" };
 			t.onVictoryAC = new AudioClip { name = "victory" };
 			t.onDefeatAC = new AudioClip { name = "defeat" };
 		});
-		obj("EnemyNear").transform.position = at(0, 0, 20);
-		obj("EnemyFar").transform.position = at(0, 0, 200);
-		add<BaseEnemy>(GameObject.Find("EnemyNear"));
-		add<BaseEnemy>(GameObject.Find("EnemyFar"));
+		foreach (var (name, z) in new[] { ("EnemyNear", 20f), ("EnemyFar", 200f) })
+		{
+			GameObject enemy = obj(name);
+			enemy.transform.position = at(0, 0, z);
+			add<BaseEnemy>(enemy);
+		}
 	}
 }

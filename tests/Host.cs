@@ -28,10 +28,12 @@ static class Host
 
 	public static bool Drew(string text) { return Engine.Drawn.Any(d => d.text == text); }
 
+	/// <summary>Clicks the button, then steps a frame more so that the screen shows what it did.</summary>
 	public static void Click(string buttonText)
 	{
 		Drawn b = Engine.Drawn.First(d => d.kind == "Button" && d.text == buttonText);
 		Engine.Click(b.rect.x + b.rect.width / 2, b.rect.y + b.rect.height / 2);
+		Engine.Frame();
 		Engine.Frame();
 	}
 

@@ -177,17 +177,19 @@ namespace UnityEngine
 
 		internal static void activate(GameObject go)
 		{
-			if (building || !go.inScene) return;
-			foreach (Component c in go.components.ToArray())
+			foreach (Component c in go.components.ToArray()) enable(c);
+		}
+
+		/// <summary>Awake the first time a script's object is active, then OnEnable while it is enabled.</summary>
+		internal static void enable(Component c)
+		{
+			if (building || !c.gameObject.inScene || !(c is MonoBehaviour mb) || !mb) return;
+			if (!mb.awoken)
 			{
-				if (!(c is MonoBehaviour mb) || !mb) continue;
-				if (!mb.awoken)
-				{
-					mb.awoken = true;
-					send(mb, "Awake", null);
-				}
-				if (mb.enabled && go.activeInHierarchy) send(mb, "OnEnable", null);
+				mb.awoken = true;
+				send(mb, "Awake", null);
 			}
+			if (mb.enabled && mb.gameObject.activeInHierarchy) send(mb, "OnEnable", null);
 		}
 
 		internal static void deactivate(GameObject go)

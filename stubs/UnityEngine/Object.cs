@@ -40,7 +40,7 @@ namespace UnityEngine
 				if (!go.activeInHierarchy) continue;
 				if (type.IsAssignableFrom(typeof(GameObject))) found.Add(go);
 				foreach (Component c in go.components)
-					if (type.IsInstanceOfType(c) && (!(c is Behaviour b) || b.enabled)) found.Add(c);
+					if (type.IsInstanceOfType(c)) found.Add(c);
 			}
 			Array result = Array.CreateInstance(type, found.Count);
 			for (int i = 0; i < found.Count; i++) result.SetValue(found[i], i);
@@ -78,20 +78,14 @@ namespace UnityEngine
 		public void SetActive(bool value)
 		{
 			if (value == activeSelfValue) return;
-			List<GameObject> affected = new List<GameObject>();
-			foreach (GameObject go in transform.selfAndDescendants())
-				if (go.activeInHierarchy) affected.Add(go);
+			List<GameObject> tree = new List<GameObject>(transform.selfAndDescendants());
+			List<GameObject> wasActive = tree.FindAll(go => go.activeInHierarchy);
 			activeSelfValue = value;
-			if (value)
+			foreach (GameObject go in tree)
 			{
-				affected.Clear();
-				foreach (GameObject go in transform.selfAndDescendants())
-					if (go.activeInHierarchy) affected.Add(go);
-				foreach (GameObject go in affected) Engine.activate(go);
-			}
-			else
-			{
-				foreach (GameObject go in affected) Engine.deactivate(go);
+				bool now = go.activeInHierarchy;
+				if (now && !wasActive.Contains(go)) Engine.activate(go);
+				else if (!now && wasActive.Contains(go)) Engine.deactivate(go);
 			}
 		}
 
@@ -108,7 +102,7 @@ namespace UnityEngine
 			Component c = (Component)Activator.CreateInstance(type);
 			c.go = this;
 			components.Add(c);
-			if (inScene && activeInHierarchy) Engine.activate(this);
+			if (inScene && activeInHierarchy) Engine.enable(c);
 			return c;
 		}
 

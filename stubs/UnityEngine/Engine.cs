@@ -308,16 +308,7 @@ namespace UnityEngine
 		{
 			for (Type t = c.GetType(); t != typeof(Component); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-				{
 					if (f.GetValue(c) is Object o && map.TryGetValue(o, out Object mapped)) f.SetValue(c, mapped);
-					else if (f.GetValue(c) is Object[] array && Array.Exists(array, e => e is not null && map.ContainsKey(e)))
-					{
-						Object[] copy = (Object[])array.Clone();
-						for (int i = 0; i < copy.Length; i++)
-							if (copy[i] is not null && map.TryGetValue(copy[i], out Object m)) copy[i] = m;
-						f.SetValue(c, copy);
-					}
-				}
 		}
 
 		internal static void destroy(Object obj, float delay)
@@ -341,6 +332,7 @@ namespace UnityEngine
 					go.destroyed = true;
 					go.components.ForEach(c => c.destroyed = true);
 				}
+				objects.RemoveAll(go => go.destroyed);
 			}
 			else if (obj is Component c && !(c is Transform))
 			{

@@ -148,9 +148,8 @@ public static class Program
 
 	static IEnumerable<Component> componentsOf(GameObject go)
 	{
-		return typeof(Builds).Assembly.GetReferencedAssemblies().Select(Assembly.Load)
-			.SelectMany(a => a.GetTypes()).Where(t => typeof(Component).IsAssignableFrom(t) && t != typeof(Transform))
-			.Select(t => go.GetComponent(t)).Where(c => c).Distinct();
+		return typeof(GameScript).Assembly.GetTypes().Where(t => t.IsSubclassOf(typeof(Component)) && t != typeof(Transform))
+			.Select(go.GetComponent).Where(c => c).Distinct();
 	}
 
 	static Type type(string name)

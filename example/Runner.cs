@@ -84,7 +84,7 @@ public static partial class Builds
 		add<GrayscaleEffect>(obj("Camera"));
 		add<Light>(obj("Light"));
 		GameObject text = prefab("FloatingText");
-		add<TankFloatingText>(text, t => t.guiSkin0 = guiSkin);
+		add<TankFloatingText>(text);
 		return text;
 	}
 

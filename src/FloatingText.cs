@@ -7,7 +7,6 @@ public class FloatingText : MonoBehaviour
 {
 	public float ttl = 1.0f;
 	public Rect textRect = new Rect(0.35f, 0.4f, 0.30f, 0.1f);
-	public GUISkin guiSkin0;
 	protected string m_text;
 
 	public void init(string str, Vector3 pos)
@@ -19,7 +18,6 @@ public class FloatingText : MonoBehaviour
 
 	void OnGUI()
 	{
-		GUI.skin = guiSkin0;
 		GUI.Label(GUIHelper.screenRect(textRect), m_text);
 	}
 }

@@ -130,7 +130,8 @@ namespace UnityEngine
 			click = null;
 		}
 
-		public static IEnumerable<GameObject> Scene() { return objects.FindAll(go => !go.destroyed); }
+		/// <summary>The running scene's objects; destroyed ones leave the list when they go.</summary>
+		public static IEnumerable<GameObject> Scene() { return objects.ToArray(); }
 
 		internal static void register(GameObject go) { objects.Add(go); }
 

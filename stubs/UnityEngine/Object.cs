@@ -38,7 +38,6 @@ namespace UnityEngine
 			foreach (GameObject go in Engine.Scene())
 			{
 				if (!go.activeInHierarchy) continue;
-				if (type.IsAssignableFrom(typeof(GameObject))) found.Add(go);
 				foreach (Component c in go.components)
 					if (type.IsInstanceOfType(c)) found.Add(c);
 			}

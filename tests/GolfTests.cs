@@ -23,9 +23,7 @@ public class GolfTests
 	{
 		Host.Start(Builds.Golf(), 0);
 		foreach (var p in prefs) PlayerPrefs.SetInt(p.key, p.value);
-		Application.LoadLevel(scene);
-		Engine.Frame();
-		Engine.Frame();
+		Host.Load(scene);
 	}
 
 	static void strokes(int n) { Host.Get<GameScript>("Game").nomStrokes = n; }
@@ -215,14 +213,10 @@ public class GolfTests
 		playHole(20, ("guan", 19), ("guandr", 19));
 		Assert.True(active("win"));
 		Assert.Equal(0, pref("tongguan1"));
-		Application.LoadLevel(20);
-		Engine.Frame();
-		Engine.Frame();
+		Host.Load(20);
 		Assert.False(active("win"));
 		PlayerPrefs.SetInt("dr", 1);
-		Application.LoadLevel(21);
-		Engine.Frame();
-		Engine.Frame();
+		Host.Load(21);
 		Assert.True(active("win"));
 		Assert.Equal(0, pref("tongguan2"));
 	}

@@ -17,6 +17,14 @@ static class Host
 
 	public static void Start(List<Scene> build, string scene) { Start(build, build.FindIndex(s => s.name == scene)); }
 
+	/// <summary>Loads a scene as a script would: at the end of one frame, started in the next.</summary>
+	public static void Load(int level)
+	{
+		Application.LoadLevel(level);
+		Engine.Frame();
+		Engine.Frame();
+	}
+
 	public static string SceneName { get { return Engine.Build[Application.loadedLevel].name; } }
 
 	public static T Get<T>(string name) where T : Component

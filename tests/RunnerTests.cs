@@ -24,9 +24,7 @@ public class RunnerTests
 		level("menu");
 		Time.timeScale = 0;
 		Screen.lockCursor = true;
-		Application.LoadLevel(0);
-		Engine.Frame();
-		Engine.Frame();
+		Host.Load(0);
 		Assert.Equal(1, Time.timeScale);
 		Assert.False(Screen.lockCursor);
 		Host.Click("Practice Mode");
@@ -260,9 +258,7 @@ public class RunnerTests
 
 		level("warp");
 		Engine.Platform = RuntimePlatform.Android;
-		Application.LoadLevel(1);
-		Engine.Frame();
-		Engine.Frame();
+		Host.Load(1);
 		Assert.True(GameObject.Find("TouchControls"));
 		Assert.False(Host.Drew("Jump"));
 		Host.Click("Start");
@@ -416,8 +412,7 @@ public class RunnerTests
 
 		level("warp");
 		Engine.Platform = RuntimePlatform.Android;
-		Application.LoadLevel(1);
-		Engine.Frame();
+		Host.Load(1);
 		Assert.True(GameObject.Find("PlatformDroid(Clone)"));
 		Assert.False(GameObject.Find("Platform(Clone)"));
 	}
@@ -441,9 +436,7 @@ public class RunnerTests
 		DayNightManager.timeChange(true);
 		Assert.Equal("nightSky", RenderSettings.skybox.name);
 		Assert.True(Constants.isNight());
-		Application.LoadLevel(1);
-		Engine.Frame();
-		Engine.Frame();
+		Host.Load(1);
 		Assert.Equal("nightSky", RenderSettings.skybox.name);
 		Host.Get<DayNightScript>("Sky").enabled = false;
 		DayNightManager.timeChange(false);
@@ -457,9 +450,7 @@ public class RunnerTests
 		Assert.True(GameObject.Find("DesktopOnly"));
 		Assert.False(GameObject.Find("MobileOnly"));
 		Engine.Platform = RuntimePlatform.IPhonePlayer;
-		Application.LoadLevel(1);
-		Engine.Frame();
-		Engine.Frame();
+		Host.Load(1);
 		Assert.False(GameObject.Find("DesktopOnly"));
 		Assert.True(GameObject.Find("MobileOnly"));
 	}

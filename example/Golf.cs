@@ -73,9 +73,10 @@ public static partial class Builds
 	static void open()
 	{
 		GameObject upPanel = obj("UpPanel", null, false);
-		sprite("Sprite_OK", upPanel, "ok");
-		sprite("Sprite_Cancel", upPanel, "cancel");
-		add<GameUp>(obj("GameUp"), g => g.upPanel = add<UIPanel>(upPanel));
+		GameObject gameUp = obj("GameUp");
+		foreach (UISprite s in new[] { sprite("Sprite_OK", upPanel, "ok"), sprite("Sprite_Cancel", upPanel, "cancel") })
+			add<UIButtonMessage>(s.gameObject, b => { b.target = gameUp; b.functionName = "UpBack"; });
+		add<GameUp>(gameUp, g => g.upPanel = add<UIPanel>(upPanel));
 
 		GameObject main = obj("MainPanel");
 		GameObject person = obj("PersonPanel", null, false);

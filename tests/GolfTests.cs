@@ -47,7 +47,7 @@ public class GolfTests
 		Assert.False(active("UpPanel"));
 
 		Host.Start(Builds.Golf(), "open");
-		Host.Find("GameUp").SendMessage("UpBack", Host.Find("Sprite_Cancel"));
+		Host.Find("Sprite_Cancel").SendMessage("OnClick");
 		Assert.False(active("UpPanel"));
 		Assert.False(GameUp.boolGameUp);
 		Application.LoadLevel("open");

@@ -39,19 +39,23 @@ public sealed class AdServer : IDisposable
 		Thread.Sleep(Timeout.Infinite);
 	}
 
+	/// <summary>Answers each connection on its own, so that one that sends no whole request holds up no other.</summary>
 	void serve()
 	{
-		try
+		while (true)
 		{
-			while (true)
+			TcpClient client;
+			try { client = listener.AcceptTcpClient(); }
+			catch (Exception) { return; } // stopped
+			ThreadPool.QueueUserWorkItem(_ =>
 			{
-				using (TcpClient client = listener.AcceptTcpClient())
+				using (client)
 				{
-					answer(client.GetStream());
+					try { answer(client.GetStream()); }
+					catch (Exception) { }
 				}
-			}
+			});
 		}
-		catch (Exception) { }
 	}
 
 	void answer(NetworkStream stream)
@@ -64,7 +68,7 @@ public sealed class AdServer : IDisposable
 			if (line.StartsWith("Host:", StringComparison.OrdinalIgnoreCase)) host = line.Substring(5).Trim();
 		}
 		string path = request.Length > 1 ? request[1] : "/";
-		if (Uri.TryCreate(path, UriKind.Absolute, out Uri absolute))
+		if (path.StartsWith("http://") && Uri.TryCreate(path, UriKind.Absolute, out Uri absolute))
 		{
 			host = absolute.Authority;
 			path = absolute.AbsolutePath;

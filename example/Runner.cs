@@ -28,6 +28,8 @@ public static partial class Builds
 	static void menu()
 	{
 		GUISkin guiSkin = skin();
+		// First, so that the menus draw with its font from the first frame.
+		add<ChangeGUISkin>(obj("ChangeGUISkin"), c => { c.guiSkin0 = guiSkin; c.fonts = fonts(); });
 		GameObject main = obj("MainMenu");
 		GameObject options = obj("Options");
 		GameObject graphics = obj("Options");
@@ -57,9 +59,8 @@ public static partial class Builds
 			};
 		});
 		add<MenuStartup>(obj("MenuStartup"), s => { s.mainGO = main; s.practiceGO = courseSelect; });
-		add<ChangeGUISkin>(obj("ChangeGUISkin"), c => { c.guiSkin0 = guiSkin; c.fonts = fonts(); });
 		GameObject title = obj("Title");
-		add<ChangeGUIText>(title, c => { c.guiText0 = add<GUIText>(title); c.fonts = fonts(); });
+		add<ChangeGUIText>(title, c => { c.guiText0 = add<GUIText>(title, t => t.text = "Runner"); c.fonts = fonts(); });
 		GameObject music = obj("Music");
 		add<AudioSource>(music);
 		add<AudioVolume>(music, v => v.volScalar = 0.5f);

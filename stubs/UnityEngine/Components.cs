@@ -41,6 +41,7 @@ namespace UnityEngine
 
 	public class GUIText : Behaviour
 	{
+		public string text = "";
 		public Font font;
 	}
 

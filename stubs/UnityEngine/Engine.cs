@@ -17,9 +17,9 @@ namespace UnityEngine
 
 	public sealed class Drawn
 	{
-		public string kind, text;
+		public string kind, text, font;
 		public Rect rect;
-		public override string ToString() { return kind + " " + rect + " \"" + text + "\""; }
+		public override string ToString() { return kind + " " + rect + " \"" + text + "\"" + (font != null ? " font=" + font : ""); }
 	}
 
 	public static class Engine

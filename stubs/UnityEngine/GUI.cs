@@ -7,7 +7,10 @@ namespace UnityEngine
 		public static GUISkin skin;
 		public static bool enabled = true;
 
-		static void draw(string kind, Rect r, string text) { Engine.Drawn.Add(new Drawn { kind = kind, rect = r, text = text }); }
+		static void draw(string kind, Rect r, string text)
+		{
+			Engine.Drawn.Add(new Drawn { kind = kind, rect = r, text = text, font = skin && skin.font ? skin.font.name : null });
+		}
 
 		static bool clicked(Rect r)
 		{

@@ -20,6 +20,7 @@ public static class Program
 			Console.Error.WriteLine("usage: dotnet run --project example -- golf|runner");
 			return 2;
 		}
+		listen();
 		Engine.Start(build, 0);
 		Engine.Frame();
 		print();
@@ -32,13 +33,31 @@ public static class Program
 			try { run(line.Split(' ', StringSplitOptions.RemoveEmptyEntries)); }
 			catch (Exception e) { Console.WriteLine("error: " + e.Message); }
 			print();
+			if (Engine.QuitRequested)
+			{
+				Console.WriteLine("  quit");
+				break;
+			}
 		}
 		return 0;
+	}
+
+	/// <summary>Logs the raises of the events that no script here listens to, as a listener would receive them.</summary>
+	static void listen()
+	{
+		WarpGameManager.onLandInWater += v => Engine.Log.Add("onLandInWater " + v);
+		WarpGameManager.onHitFireTrap += () => Engine.Log.Add("onHitFireTrap");
+		WarpGameManager.onHeal += v => Engine.Log.Add("onHeal " + text(v));
+		MobileInputManager.onMove += d => Engine.Log.Add("onMove " + text(d));
+		MobileInputManager.onJump += () => Engine.Log.Add("onJump");
+		MobileInputManager.onWarp += () => Engine.Log.Add("onWarp");
+		MobileInputManager.onPause += () => Engine.Log.Add("onPause");
 	}
 
 	static void run(string[] w)
 	{
 		string rest = string.Join(" ", w.Skip(1));
+		object target;
 		switch (w[0])
 		{
 			case "key":
@@ -60,7 +79,12 @@ public static class Program
 				Engine.Frame();
 				break;
 			case "set":
-				set(find(w[1]), w[2], string.Join(" ", w.Skip(3)));
+				MemberInfo changed = w.Length == 3 ? member(null, w[1], true, out target) : member(find(w[1]), w[2], true, out target);
+				assign(target, changed, w.Length == 3 ? w[2] : string.Join(" ", w.Skip(3)));
+				break;
+			case "get":
+				MemberInfo shown = w.Length == 2 ? member(null, w[1], false, out target) : member(find(w[1]), w[2], false, out target);
+				Console.WriteLine("  " + rest + ": " + text(shown is FieldInfo f ? f.GetValue(target) : ((PropertyInfo)shown).GetValue(target)));
 				break;
 			case "pref":
 				if (int.TryParse(w[2], out int i)) PlayerPrefs.SetInt(w[1], i);
@@ -123,27 +147,45 @@ public static class Program
 		Engine.Frame();
 	}
 
-	/// <summary>Sets a member as Unity's Inspector would: active, a transform value, or a component's field.</summary>
-	static void set(GameObject go, string member, string value)
+	/// <summary>A member as Unity's Inspector shows it, and the object that holds it: active, a transform
+	/// value or a component's field of an object, or TYPE.MEMBER, a static one, when there is no object.</summary>
+	static MemberInfo member(GameObject go, string name, bool writing, out object target)
 	{
-		string[] parts = member.Split('.');
-		if (parts.Length == 1 && member == "active") { go.SetActive(bool.Parse(value)); return; }
-		List<object> targets = new List<object>();
-		if (parts.Length == 2) targets.Add(go.GetComponent(type(parts[0])));
-		else { targets.Add(go.transform); targets.AddRange(componentsOf(go)); }
-		string name = parts[parts.Length - 1];
-		foreach (object target in targets)
+		string[] parts = name.Split('.');
+		target = null;
+		if (go == null)
 		{
-			if (target == null) continue;
-			FieldInfo f = target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			PropertyInfo p = f == null ? target.GetType().GetProperty(name) : null;
-			if (f == null && (p == null || !p.CanWrite)) continue;
-			Type t = f != null ? f.FieldType : p.PropertyType;
-			object v = convert(value, t);
-			if (f != null) f.SetValue(target, v); else p.SetValue(target, v);
-			return;
+			MemberInfo m = type(parts[0]).GetMember(parts[1], BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy).FirstOrDefault();
+			if (m == null) throw new ArgumentException("no static member " + name);
+			return m;
 		}
-		throw new ArgumentException("no member " + member + " on " + go.name);
+		List<object> targets = new List<object>();
+		if (name == "active") targets.Add(go);
+		else if (parts.Length == 2) targets.Add(go.GetComponent(type(parts[0])));
+		else { targets.Add(go.transform); targets.AddRange(componentsOf(go)); }
+		foreach (object t in targets)
+		{
+			if (t == null) continue;
+			FieldInfo f = t.GetType().GetField(parts[parts.Length - 1], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			PropertyInfo p = f == null ? t.GetType().GetProperty(parts[parts.Length - 1]) : null;
+			if (f == null && (p == null || (writing && !p.CanWrite))) continue;
+			target = t;
+			return (MemberInfo)f ?? p;
+		}
+		throw new ArgumentException("no member " + name + " on " + go.name);
+	}
+
+	static void assign(object target, MemberInfo m, string value)
+	{
+		if (m is FieldInfo f) f.SetValue(target, convert(value, f.FieldType));
+		else ((PropertyInfo)m).SetValue(target, convert(value, ((PropertyInfo)m).PropertyType));
+	}
+
+	/// <summary>A value as the printout shows it: a Unity object by its name, numbers and vectors as they print.</summary>
+	static string text(object value)
+	{
+		if (value == null || value is UnityEngine.Object o && !o) return "none";
+		return Convert.ToString(value, CultureInfo.InvariantCulture);
 	}
 
 	static IEnumerable<Component> componentsOf(GameObject go)
@@ -154,7 +196,7 @@ public static class Program
 
 	static Type type(string name)
 	{
-		Type t = typeof(GameScript).Assembly.GetType(name);
+		Type t = typeof(GameScript).Assembly.GetType(name) ?? typeof(GameScript).Assembly.GetType("UnityEngine." + name);
 		if (t == null) throw new ArgumentException("no type " + name);
 		return t;
 	}
@@ -198,6 +240,8 @@ public static class Program
 		foreach (Drawn d in Engine.Drawn) Console.WriteLine("  gui: " + d);
 		foreach (GUITexture g in (GUITexture[])UnityEngine.Object.FindObjectsOfType(typeof(GUITexture)))
 			Console.WriteLine("  guitexture: " + g.name + " texture=" + (g.texture ? g.texture.name : "none") + " color=" + g.color + " inset=" + g.pixelInset);
+		foreach (GUIText g in (GUIText[])UnityEngine.Object.FindObjectsOfType(typeof(GUIText)))
+			Console.WriteLine("  guitext: " + g.name + " \"" + g.text + "\" font=" + text(g.font));
 		foreach (UIWidget w in (UIWidget[])UnityEngine.Object.FindObjectsOfType(typeof(UIWidget)))
 			Console.WriteLine("  ngui: " + widget(w));
 	}

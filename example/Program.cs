@@ -45,7 +45,7 @@ public static class Program
 	/// <summary>Logs the raises of the events that no script here listens to, as a listener would receive them.</summary>
 	static void listen()
 	{
-		WarpGameManager.onLandInWater += v => Engine.Log.Add("onLandInWater " + v);
+		WarpGameManager.onLandInWater += v => Engine.Log.Add("onLandInWater " + text(v));
 		WarpGameManager.onHitFireTrap += () => Engine.Log.Add("onHitFireTrap");
 		WarpGameManager.onHeal += v => Engine.Log.Add("onHeal " + text(v));
 		MobileInputManager.onMove += d => Engine.Log.Add("onMove " + text(d));
@@ -239,7 +239,7 @@ public static class Program
 			+ "  time: " + Time.time.ToString("0.00") + (Time.timeScale != 1 ? " (timeScale " + Time.timeScale + ")" : ""));
 		foreach (Drawn d in Engine.Drawn) Console.WriteLine("  gui: " + d);
 		foreach (GUITexture g in (GUITexture[])UnityEngine.Object.FindObjectsOfType(typeof(GUITexture)))
-			Console.WriteLine("  guitexture: " + g.name + " texture=" + (g.texture ? g.texture.name : "none") + " color=" + g.color + " inset=" + g.pixelInset);
+			Console.WriteLine("  guitexture: " + g.name + " texture=" + text(g.texture) + " color=" + g.color + " inset=" + g.pixelInset);
 		foreach (GUIText g in (GUIText[])UnityEngine.Object.FindObjectsOfType(typeof(GUIText)))
 			Console.WriteLine("  guitext: " + g.name + " \"" + g.text + "\" font=" + text(g.font));
 		foreach (UIWidget w in (UIWidget[])UnityEngine.Object.FindObjectsOfType(typeof(UIWidget)))
@@ -251,7 +251,7 @@ public static class Program
 		string s = w.GetType().Name + " " + w.name;
 		if (w is UILabel l) s += " \"" + l.text + "\"";
 		if (w is UISprite sp) s += " sprite=" + sp.spriteName;
-		if (w is UITexture t) s += " texture=" + (t.mainTexture ? t.mainTexture.name : "none");
+		if (w is UITexture t) s += " texture=" + text(t.mainTexture);
 		if (w.color.r != 1 || w.color.g != 1 || w.color.b != 1 || w.color.a != 1) s += " color=" + w.color;
 		Vector3 p = w.transform.localPosition;
 		if (p.x != 0 || p.y != 0 || p.z != 0) s += " at=" + p;

@@ -38,14 +38,14 @@ public class EscapeMenu : MonoBehaviour
 	void Update () 
 	{
 
-		// escapeArmed is set when a sub-panel is left, so this pause check runs only on the frame
-		// after returning to the main panel and then clears the flag.
+		// escapeArmed is set when a sub-panel is left, so Escape on the main panel pauses from then
+		// on, and pausing clears the flag.
 		if (mainPanel.active&&escapeArmed==1) {
 			if (Input.GetKeyDown (KeyCode.Escape) || Input.GetKeyDown (KeyCode.Q)) {
 				Time.timeScale = 0;
 				pausePanel.active = true;
+				escapeArmed = 0;
 			}
-			escapeArmed = 0;
 		}
 		if (personPanel.active) {
 			if (Input.GetKeyDown (KeyCode.Escape) || Input.GetKeyDown (KeyCode.Q)) {

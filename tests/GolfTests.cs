@@ -380,6 +380,14 @@ public class GolfTests
 		Engine.Wait(0.1f);
 		Assert.False(active("SelectPanel1"));
 		Assert.True(active("MainPanel"));
+
+		// A later Escape on the main panel pauses too.
+		openMenu();
+		Engine.Frame(Enter);
+		Engine.Frame(KeyCode.Escape);
+		Engine.Wait(1);
+		Engine.Frame(KeyCode.Escape);
+		Assert.True(active("PausePanel"));
 	}
 
 	[Fact]

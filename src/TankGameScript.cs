@@ -208,14 +208,15 @@ public class TankGameScript : MonoBehaviour
 			if(axis == Axis.AXIS_X){
 				rdist = m_runnerGO.transform.position.x;
 			}
-			// Goes negative once the runner passes the finish, which triggers victory below.
+			// Goes negative once the runner passes the finish, which triggers victory below unless
+			// the run is infinite.
 			m_distance = distance - rdist;
 
 			if (m_state == State.PLAY && Input.GetKeyDown (KeyCode.Escape)) {
 				TankGameManager.pauseGame(true);
 			}
 			// m_gameover stops victory being raised again on later frames after the finish.
-			if(m_distance < 0 && m_gameover == false){
+			if(!isInfinite && m_distance < 0 && m_gameover == false){
 				TankGameManager.gameOver(true);
 			}
 		}

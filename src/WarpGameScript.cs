@@ -148,8 +148,8 @@ public class WarpGameScript : MonoBehaviour
 			if (m_state == State.PLAY && Input.GetKeyDown (KeyCode.Escape)) {
 				WarpGameManager.pauseGame(true);
 			}
-			// m_gameover stops victory being raised again on later frames.
-			if(m_distance < 0 && m_gameover == false){
+			// An infinite run has no finish; m_gameover stops victory being raised again on later frames.
+			if(!isInfinite && m_distance < 0 && m_gameover == false){
 				WarpGameManager.gameOver(true);
 			}
 		}

@@ -212,6 +212,15 @@ public class RunnerTests
 		Assert.Equal(-1, PlayerPrefs.GetInt("BEATGAME", -1));
 		Host.Click("Restart");
 		Assert.Equal(1, Application.loadedLevel);
+
+		// An infinite run has no finish.
+		play("warp");
+		Host.Get<WarpGameScript>("WarpGame").isInfinite = true;
+		Host.Find("Runner").transform.position = new Vector3(0, 0, 600);
+		Engine.Frame();
+		Engine.Frame();
+		Assert.False(Host.Drew("GAMEOVER "));
+		Assert.Equal(0, Misc.getMaxLevel());
 	}
 
 	[Fact]
@@ -318,6 +327,14 @@ public class RunnerTests
 		Assert.True(Host.Drew("Congrats you beat the Game!"));
 		Assert.Equal(1, PlayerPrefs.GetInt("BEATGAME", 0));
 		Assert.False(Host.Drew("Next Level"));
+
+		// An infinite run has no finish.
+		play("tank1");
+		Host.Get<TankGameScript>("TankGame").isInfinite = true;
+		Host.Find("Runner").transform.position = new Vector3(0, 0, 600);
+		Engine.Frame();
+		Engine.Frame();
+		Assert.False(Host.Drew("GAMEOVER\nVictory!"));
 	}
 
 	[Fact]

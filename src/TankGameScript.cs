@@ -201,7 +201,8 @@ public class TankGameScript : MonoBehaviour
 
 	void Update ()
 	{
-		// Called first so m_iDistance is current before any game over is raised this frame.
+		// Called first so m_iDistance follows the runner; onGameOver takes it again once m_distance
+		// is set.
 		getDistance ();
 		if(m_runnerGO){
 			float rdist = m_runnerGO.transform.position.z;
@@ -333,7 +334,8 @@ public class TankGameScript : MonoBehaviour
 			m_state = State.DEFEAT;
 		}
 		// Score is taken after the state is set so handleAddScore plays the right clip and unlocks
-		// only on victory.
+		// only on victory, and from this frame's distance.
+		getDistance ();
 		handleAddScore (getGoldScore ());
 		MenuStateManager.enterStateUsingGameObject (resultsGO);
 		
@@ -373,13 +375,13 @@ public class TankGameScript : MonoBehaviour
 	}
 
 	/// <summary>
-	/// In finite mode m_iDistance is the full course length regardless of how far the runner got,
-	/// while the value returned is what is left.
+	/// In finite mode m_iDistance is how far the runner got, up to the full course length, while
+	/// the value returned is what is left.
 	/// </summary>
 	public float getDistance(){
 		int d = (int)m_distance;
 		if(!isInfinite){
-			m_iDistance = (int)distance;
+			m_iDistance = (int)Mathf.Min(distance, distance - m_distance);
 		}
 		// In infinite mode both the shown value and the score use the runner's current position.
 		if(isInfinite && m_runnerGO){

@@ -136,7 +136,8 @@ public class WarpGameScript : MonoBehaviour
 	}
 	void Update ()
 	{
-		// Called first so m_iDistance is current before any game over is raised this frame.
+		// Called first so m_iDistance follows the runner; onGameOver takes it again once m_distance
+		// is set.
 		getDistance ();
 		if(m_runnerGO){
 			float rdist = m_runnerGO.transform.position.z;
@@ -258,7 +259,9 @@ public class WarpGameScript : MonoBehaviour
 			setLightItensity(defeatLightIntensity);		
 			m_state = State.DEFEAT;
 		}
-		// The state is set first so the right clip plays and only victory unlocks.
+		// The state is set first so the right clip plays and only victory unlocks; the score is
+		// taken from this frame's distance.
+		getDistance ();
 		handleAddScore (getGoldScore ());
 		MenuStateManager.enterStateUsingGameObject (resultsGO);
 		
@@ -297,13 +300,13 @@ public class WarpGameScript : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Finite mode scores the full course length; infinite mode uses the runner's position for both
-	/// the value and the score.
+	/// Finite mode scores how far the runner got, up to the full course length; infinite mode uses
+	/// the runner's position for both the value and the score.
 	/// </summary>
 	public float getDistance(){
 		int d = (int)m_distance;
 		if(!isInfinite){
-			m_iDistance = (int)distance;
+			m_iDistance = (int)Mathf.Min(distance, distance - m_distance);
 		}
 		if(isInfinite && m_runnerGO){
 			d = (int)m_runnerGO.transform.position.z;

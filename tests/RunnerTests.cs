@@ -221,6 +221,15 @@ public class RunnerTests
 		Engine.Frame();
 		Assert.False(Host.Drew("GAMEOVER "));
 		Assert.Equal(0, Misc.getMaxLevel());
+
+		// A run that ends before the finish scores the distance covered.
+		play("warp");
+		Host.Find("Runner").transform.position = new Vector3(0, 0, 200);
+		Engine.Frame();
+		WarpGameManager.gameOver(false);
+		Engine.Frame();
+		Assert.True(Host.Drew("Distance Score 50"));
+		Assert.Equal(50, Misc.getGold());
 	}
 
 	[Fact]
@@ -304,13 +313,17 @@ public class RunnerTests
 	public void T2_TankResultsAndNextLevel()
 	{
 		play("tank1");
+		Host.Find("Runner").transform.position = new Vector3(0, 0, 200);
+		Engine.Frame();
 		TankGameManager.gameOver(false);
 		Engine.Frame();
 		Assert.True(Host.Drew("GAMEOVER\nDefeat!"));
-		Assert.True(Host.Drew("Gold Bonus: 125"));
+		// The distance that the runner covered, not the whole course.
+		Assert.True(Host.Drew("Distance Score 50"));
+		Assert.True(Host.Drew("Gold Bonus: 50"));
 		Assert.Equal(0.25f, Host.Get<Light>("Light").intensity);
 		Assert.False(Host.Drew("Next Level"));
-		Assert.Equal(125, Misc.getGold());
+		Assert.Equal(50, Misc.getGold());
 
 		play("tank1");
 		Host.Find("Runner").transform.position = new Vector3(0, 0, 600);

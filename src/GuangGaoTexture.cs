@@ -29,6 +29,7 @@ public class GuangGaoTexture : MonoBehaviour
 			if(getData.error != null)
 			{
 				Debug.Log(getData.error);
+				Application.LoadLevel("open");
 			}
 			else
 			{

@@ -106,5 +106,11 @@ public class AdTests : IDisposable
 		Assert.Equal("GuangGaoTexture", Host.SceneName);
 		Engine.Wait(0.2f);
 		Assert.Equal("open", Host.SceneName);
+
+		// With no ad the title opens at once.
+		unreachable();
+		Host.Start(Builds.Golf(), "GuangGaoTexture");
+		Engine.Wait(0.1f);
+		Assert.Equal("open", Host.SceneName);
 	}
 }

@@ -13,11 +13,15 @@ public class TankResultsState : BaseMenuState {
 		m_warpGameScript = (TankGameScript)FindObjectOfType (typeof(TankGameScript));
 	}
 	/// <summary>
-	/// Subscribes to onGameOver so the title shows victory or defeat; no matching removal is shown.
+	/// Subscribes to onGameOver so the title shows victory or defeat, and unsubscribes in OnDisable.
 	/// </summary>
 	public override void OnEnable(){
 		base.OnEnable ();
 		TankGameManager.onGameOver += onGameOver;
+	}
+	public override void OnDisable(){
+		base.OnDisable ();
+		TankGameManager.onGameOver -= onGameOver;
 	}
 	public void onGameOver(bool vic){
 		m_victory = vic;

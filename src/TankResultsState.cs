@@ -4,13 +4,13 @@ using UnityEngine;
 /// Results screen showing the four scores and, when unlocked, a button for the next level.
 /// </summary>
 public class TankResultsState : BaseMenuState {
-	private TankGameScript m_warpGameScript;
+	private TankGameScript m_tankGameScript;
 	public Rect distanceRect = new Rect(0.05f, 0.05f,0.25f, 0.1f);
 	public string defeatSTR = "Defeat!";
 	public string victorySTR = "Victory!";
 	private bool m_victory = false;
 	public void Start(){
-		m_warpGameScript = (TankGameScript)FindObjectOfType (typeof(TankGameScript));
+		m_tankGameScript = (TankGameScript)FindObjectOfType (typeof(TankGameScript));
 	}
 	/// <summary>
 	/// Subscribes to onGameOver so the title shows victory or defeat, and unsubscribes in OnDisable.
@@ -40,10 +40,10 @@ public class TankResultsState : BaseMenuState {
 		}
 		GUI.Box(GUIHelper.screenRect(px+0.30f, py+0.105f, 0.40f, 0.775f), "GAMEOVER\n"+shortStr);
 		// Scores are read live from the game script each GUI pass, not stored at game over.
-		GUI.Label(GUIHelper.screenRect(px+0.35f, py+0.225f, 0.30f, 0.1f), "Gems Score "+m_warpGameScript.getGemScore());
-		GUI.Label(GUIHelper.screenRect(px+0.35f, py+0.275f, 0.30f, 0.1f), "Distance Score "+m_warpGameScript.getDistanceScore());
-		GUI.Label(GUIHelper.screenRect(px+0.35f, py+0.325f, 0.30f, 0.1f), "Destruction Score "+m_warpGameScript.getDestructionScore());
-		GUI.Label(GUIHelper.screenRect(px+0.35f, py+0.375f, 0.30f, 0.1f), "Gold Bonus: "+m_warpGameScript.getGoldScore());
+		GUI.Label(GUIHelper.screenRect(px+0.35f, py+0.225f, 0.30f, 0.1f), "Gems Score "+m_tankGameScript.getGemScore());
+		GUI.Label(GUIHelper.screenRect(px+0.35f, py+0.275f, 0.30f, 0.1f), "Distance Score "+m_tankGameScript.getDistanceScore());
+		GUI.Label(GUIHelper.screenRect(px+0.35f, py+0.325f, 0.30f, 0.1f), "Destruction Score "+m_tankGameScript.getDestructionScore());
+		GUI.Label(GUIHelper.screenRect(px+0.35f, py+0.375f, 0.30f, 0.1f), "Gold Bonus: "+m_tankGameScript.getGoldScore());
 		
 		
 		if(GUI.Button(GUIHelper.screenRect(px+0.35f, py+0.45f, 0.30f, 0.1f), "Restart")){			

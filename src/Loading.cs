@@ -36,9 +36,8 @@ public class Loading : MonoBehaviour
 				Times = 6;
 			}
 			Debug.Log("Time:" + Times);
-			int i = Times;
-			obj[i].renderer.enabled = true;
-			obj[i].rigidbody2D.isKinematic = false;
+			obj[Times].renderer.enabled = true;
+			obj[Times].rigidbody2D.isKinematic = false;
 		}
 	}
 }

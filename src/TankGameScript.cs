@@ -364,8 +364,7 @@ public class TankGameScript : MonoBehaviour
 	}
 
 	public int getDestructionScore(){
-		int gemScore = m_destructionScore;
-		return gemScore;
+		return m_destructionScore;
 	}
 
 	public int getGoldScore(){

@@ -290,8 +290,7 @@ public class WarpGameScript : MonoBehaviour
 	}
 
 	public int getDestructionScore(){
-		int gemScore = m_destructionScore;
-		return gemScore;
+		return m_destructionScore;
 	}
 
 	public int getGoldScore(){

@@ -17,8 +17,8 @@ public class ChunkTransform
 		{
 			// The delay grows with local x plus z. For example, x+z of 8 gives 8 × 0.0125 = 0.1
 			// seconds.
-			float x = Target.transform.localPosition.z + Target.transform.localPosition.x;
-			time0 = x * chunkScalar;	
+			float offset = Target.transform.localPosition.z + Target.transform.localPosition.x;
+			time0 = offset * chunkScalar;	
 
 			// Floored at 1/60 so that time/time0 never divides by zero or a negative number.
 			if (time0 < 0.1f * 1.0f / 6.0f) 

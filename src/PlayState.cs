@@ -112,12 +112,12 @@ public class PlayState : BaseMenuState
 
         // Scene index minus two picks the score key. For example, scene 2 gives 0 and reads "g1"
         // or "dg1". Outside 0 to 17, HoleScore keeps its previous value.
-        int aa = (Application.loadedLevel - 2);
+        int holeIndex = (Application.loadedLevel - 2);
 		// When "dr" is 0 the "g" keys are read, and when it is 1 the "dg" keys are read. With any
 		// other value HoleScore is not updated. A key that was never saved reads as 0.
 		if(PlayerPrefs.GetInt("dr", 0) == 0)
 		{
-        switch (aa) {
+        switch (holeIndex) {
 		case 0:
 			HoleScore = PlayerPrefs.GetInt("g1", 0);
 			break;
@@ -176,7 +176,7 @@ public class PlayState : BaseMenuState
          }
 		if(PlayerPrefs.GetInt("dr", 0) == 1)
 		{
-        switch (aa) {
+        switch (holeIndex) {
          case 0:
              HoleScore = PlayerPrefs.GetInt("dg1", 0);
              break;

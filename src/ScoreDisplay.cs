@@ -18,19 +18,19 @@ public GameScript m_gameScript;
 	// Update is called once per frame
 	void Update () {
 	// Throws if no object tagged "Game" was found in Start.
-	int de1f=m_gameScript.getNomStrokes();
+	int strokes=m_gameScript.getNomStrokes();
 		if(PlayerPrefs.GetInt("dr",0)==0){
-		Player1ScoreLabel.text=""+de1f;
+		Player1ScoreLabel.text=""+strokes;
 		}
 	
 		if(PlayerPrefs.GetInt("dr",0)==1&&PlayerPrefs.GetInt("cisu",0)==0){
-			Player1ScoreLabel.text=""+de1f;
+			Player1ScoreLabel.text=""+strokes;
 		}
 		// On the second player's turn, player one's finished score comes from the saved "de1f"
 		// value.
 		if(PlayerPrefs.GetInt("dr",0)==1&&PlayerPrefs.GetInt("cisu",0)==1){
 			Player1ScoreLabel.text=""+PlayerPrefs.GetInt("de1f",0);
-			Player2ScoreLabel.text=""+de1f;
+			Player2ScoreLabel.text=""+strokes;
 		}
 	
 	}

@@ -170,7 +170,7 @@ using UMGameAnalyticsLibForAndroid;
 	
 	// Update is called once per frame
 	void Update () {
-		int	w1 = m_gameScript.getNomStrokes();
+		int	strokes = m_gameScript.getNomStrokes();
 		int par = m_gameScript.getPar();
 		// "de1f" is the player's saved score. The opponent's "de2f" is read only when "cisu" is 1;
 		// otherwise OpponentSavedStrokes keeps its last value.
@@ -180,8 +180,8 @@ using UMGameAnalyticsLibForAndroid;
 		}
 		OpponentTextureIndex	=PlayerPrefs.GetInt("jue2",0);//对战模式
 		//判断游戏胜利赋值
-		if(w1<BestStrokes||BestStrokes==0){
-			BestStrokes = w1;
+		if(strokes<BestStrokes||BestStrokes==0){
+			BestStrokes = strokes;
 		}
 		// In head-to-head mode a lower saved score also becomes the record. A saved 0 counts as
 		// unset and is ignored.
@@ -347,7 +347,7 @@ using UMGameAnalyticsLibForAndroid;
 			// Any "dr" other than 1 shows the record next to this round's strokes.
 			win.active= true;
 			PlayerScoreLabel.text = ""+BestStrokes;
-			BestScoreLabel.text = ""+w1;
+			BestScoreLabel.text = ""+strokes;
 			ResultTexture.mainTexture = ResultTextures[WinTextureIndex];
 		}
 	

@@ -21,9 +21,9 @@ public class ChunkTransform
 			time0 = offset * chunkScalar;	
 
 			// Floored at 1/60 so that time/time0 never divides by zero or a negative number.
-			if (time0 < 0.1f * 1.0f / 6.0f) 
+			if (time0 < 1.0f / 60.0f) 
 			{
-				time0 = 0.1f * 1.0f / 6.0f;
+				time0 = 1.0f / 60.0f;
 			}
 
 			startPos = Target.position;
